@@ -201,15 +201,13 @@ public static class Engine
         {
             for (int j = i + 1; j < colliders.Length; j++)
             {
+                // Checked in turn, so an object moved by an earlier message is seen where it is now.
                 if ((colliders[i].isTrigger || colliders[j].isTrigger) && colliders[i].Overlaps(colliders[j]))
                 {
                     now.Add((colliders[i], colliders[j]));
+                    Notify((colliders[i], colliders[j]), touching.Contains((colliders[i], colliders[j])) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
                 }
             }
-        }
-        foreach ((Collider2D, Collider2D) pair in now)
-        {
-            Notify(pair, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
         }
         foreach ((Collider2D, Collider2D) pair in touching.Except(now))
         {
