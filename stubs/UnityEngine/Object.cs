@@ -202,10 +202,11 @@ public static class Engine
             for (int j = i + 1; j < colliders.Length; j++)
             {
                 // Checked in turn, so an object moved by an earlier message is seen where it is now.
-                if ((colliders[i].isTrigger || colliders[j].isTrigger) && colliders[i].Overlaps(colliders[j]))
+                (Collider2D, Collider2D) pair = (colliders[i], colliders[j]);
+                if ((pair.Item1.isTrigger || pair.Item2.isTrigger) && pair.Item1.Overlaps(pair.Item2))
                 {
-                    now.Add((colliders[i], colliders[j]));
-                    Notify((colliders[i], colliders[j]), touching.Contains((colliders[i], colliders[j])) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+                    now.Add(pair);
+                    Notify(pair, touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
                 }
             }
         }
