@@ -105,14 +105,17 @@ namespace UnityEngine
             float exit = 1;
             for (int axis = 0; axis < 2; axis++)
             {
-                float low = (centre[axis] - half[axis] - from[axis]) / along[axis];
-                float high = (centre[axis] + half[axis] - from[axis]) / along[axis];
-                if (along[axis] == 0 && MathF.Abs(from[axis] - centre[axis]) > half[axis])
+                if (along[axis] == 0)
                 {
-                    return false;
+                    if (MathF.Abs(from[axis] - centre[axis]) > half[axis])
+                    {
+                        return false;
+                    }
                 }
-                if (along[axis] != 0)
+                else
                 {
+                    float low = (centre[axis] - half[axis] - from[axis]) / along[axis];
+                    float high = (centre[axis] + half[axis] - from[axis]) / along[axis];
                     enter = MathF.Max(enter, MathF.Min(low, high));
                     exit = MathF.Min(exit, MathF.Max(low, high));
                 }
