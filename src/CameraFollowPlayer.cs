@@ -12,9 +12,7 @@ public class CameraFollowPlayer : MonoBehaviour
         {
 
             // Keeps the camera's own z so it stays in front of the 2D scene.
-            Vector3 vector = new Vector3(player.transform.position.x, player.transform.position.y, transform.position.z);
-
-            transform.position = vector;
+            transform.position = new Vector3(player.transform.position.x, player.transform.position.y, transform.position.z);
 
         }
 
