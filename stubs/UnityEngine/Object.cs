@@ -192,7 +192,7 @@ public static class Engine
 
         foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
         {
-            body.transform.position += (Vector3)(body.velocity * deltaTime);
+            body.transform.position += body.velocity * deltaTime;
         }
 
         Collider2D[] colliders = Object.FindObjectsOfType<Collider2D>();
