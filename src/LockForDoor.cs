@@ -10,7 +10,8 @@ public class LockForDoor : MonoBehaviour
         door = GetComponent<Door>();
         if(locked)
         {
-            // Disabling Door stops its Update, so trigger messages are ignored until EnableUsage.
+            // Disabling Door stops its Update: trigger messages still set its target, but it does not
+            // swing until EnableUsage.
             door.enabled = false;
         }
     }
